@@ -51,6 +51,27 @@ namespace cidv5callerid
         /// </summary>
         [DispId(-512), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void set_Font([ComAliasName("stdole.IFontDisp"), MarshalAs(UnmanagedType.Interface), In] ref stdole.IFontDisp Value);
+
+        public virtual extern event ICIDv5Events_OnActivateEventHandler OnActivate;
+        public virtual extern event ICIDv5Events_OnClickEventHandler OnClick;
+        public virtual extern event ICIDv5Events_OnCreateEventHandler OnCreate;
+        public virtual extern event ICIDv5Events_OnDblClickEventHandler OnDblClick;
+        public virtual extern event ICIDv5Events_OnDestroyEventHandler OnDestroy;
+        public virtual extern event ICIDv5Events_OnDeactivateEventHandler OnDeactivate;
+        public virtual extern event ICIDv5Events_OnKeyPressEventHandler OnKeyPress;
+        public virtual extern event ICIDv5Events_OnPaintEventHandler OnPaint;
+        public virtual extern event ICIDv5Events_OnCallerIDEventHandler OnCallerID;
+        public virtual extern event ICIDv5Events_OnSignalAEventHandler OnSignalA;
+    }
+
+    /// <summary>
+    /// The coclass interface: new CIDv5() creates a CIDv5Class.
+    /// </summary>
+    [ComImport]
+    [Guid("0a16189e-10e9-4a76-8d2d-0a8f1ad4729a")]
+    [CoClass(typeof(CIDv5Class))]
+    public interface CIDv5 : ICIDv5, ICIDv5Events_Event
+    {
     }
 
     /// <summary>

@@ -148,10 +148,26 @@ namespace cidv5callerid
         }
 
         /// <summary>
-        /// Sinks that are still advised stay connected. Only removing their handlers disconnects
-        /// them.
+        /// Unadvises every sink still listed and releases the connection point, as RemoveSink does
+        /// for the last sink.
         /// </summary>
-        public void Dispose() { GC.SuppressFinalize(this); }
+        public void Dispose()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (ICIDv5Events_SinkHelper sink in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            GC.SuppressFinalize(this);
+        }
 
         /// <summary>
         /// The object must implement IConnectionPointContainer, or the cast throws
