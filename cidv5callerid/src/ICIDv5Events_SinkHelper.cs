@@ -1,8 +1,6 @@
 namespace cidv5callerid
 {
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using cidv5callerid;
 
     /// <summary>
     /// Sink object handed to the connection point, which calls these methods when the control fires
@@ -56,11 +54,11 @@ namespace cidv5callerid
         /// Each event method does nothing when its delegate is null, because a sink carries only
         /// the handler it was created for.
         /// </summary>
-        public void OnCallerID(string value1, string value2, string value3, [MarshalAs(UnmanagedType.BStr)] string value4, [MarshalAs(UnmanagedType.BStr)] string value5)
+        public void OnCallerID(string deviceID, string line, string phoneNumber, [MarshalAs(UnmanagedType.BStr)] string dateTime, [MarshalAs(UnmanagedType.BStr)] string otherText)
         {
             if (m_OnCallerIDDelegate != null)
             {
-                m_OnCallerIDDelegate(value1, value2, value3, value4, value5);
+                m_OnCallerIDDelegate(deviceID, line, phoneNumber, dateTime, otherText);
             }
         }
 
@@ -126,11 +124,11 @@ namespace cidv5callerid
         /// <summary>
         /// The eight strings reach the handler in the order the control sends them.
         /// </summary>
-        public void OnSignalA(string value1, string value2, string value3, [MarshalAs(UnmanagedType.BStr)] string value4, [MarshalAs(UnmanagedType.BStr)] string value5, [MarshalAs(UnmanagedType.BStr)] string value6, [MarshalAs(UnmanagedType.BStr)] string value7, [MarshalAs(UnmanagedType.BStr)] string value8)
+        public void OnSignalA(string level1, string level2, string level3, [MarshalAs(UnmanagedType.BStr)] string level4, [MarshalAs(UnmanagedType.BStr)] string level5, [MarshalAs(UnmanagedType.BStr)] string level6, [MarshalAs(UnmanagedType.BStr)] string level7, [MarshalAs(UnmanagedType.BStr)] string level8)
         {
             if (m_OnSignalADelegate != null)
             {
-                m_OnSignalADelegate(value1, value2, value3, value4, value5, value6, value7, value8);
+                m_OnSignalADelegate(level1, level2, level3, level4, level5, level6, level7, level8);
             }
         }
     }
