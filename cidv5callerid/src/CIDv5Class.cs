@@ -1,6 +1,5 @@
 namespace cidv5callerid
 {
-    using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 

@@ -2,7 +2,6 @@ namespace cidv5callerid
 {
     using System;
     using System.Collections;
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
 
@@ -23,10 +22,8 @@ namespace cidv5callerid
         /// </summary>
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
-            Guid eventsInterfaceId = new Guid("b6a36c9a-ef2d-4cef-af6e-d6ddd2f91cc4");
-            m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            Guid eventsInterfaceId = typeof(ICIDv5Events).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -41,11 +38,9 @@ namespace cidv5callerid
                     Init();
                 }
                 ICIDv5Events_SinkHelper sink = new ICIDv5Events_SinkHelper();
-                int cookie = 0;
                 // Advise comes before the delegate is set and the sink is listed. If Advise
                 // throws, no sink is recorded.
-                m_ConnectionPoint.Advise(sink, out cookie);
-                sink.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sink, out sink.m_dwCookie);
                 assignDelegate(sink);
                 m_aEventSinkHelpers.Add(sink);
             }
