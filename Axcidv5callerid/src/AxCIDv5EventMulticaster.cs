@@ -1,8 +1,5 @@
 using System;
-using System.Drawing.Design;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
-using System.Windows.Forms.Design;
 
 namespace Axcidv5callerid
 {
@@ -24,39 +21,33 @@ namespace Axcidv5callerid
 	
 			public virtual void OnActivate()
 			{
-				System.EventArgs e = new System.EventArgs();
 				// Handlers receive the wrapping control as sender, not this multicaster.
-				parent.RaiseOnOnActivate(parent, e);
+				parent.RaiseOnOnActivate(parent, new EventArgs());
 			}
 	
 			public virtual void OnClick()
 			{
-				System.EventArgs e = new System.EventArgs();
-				parent.RaiseOnOnClick(parent, e);
+				parent.RaiseOnOnClick(parent, new EventArgs());
 			}
 	
 			public virtual void OnCreate()
 			{
-				System.EventArgs e = new System.EventArgs();
-				parent.RaiseOnOnCreate(parent, e);
+				parent.RaiseOnOnCreate(parent, new EventArgs());
 			}
 	
 			public virtual void OnDblClick()
 			{
-				System.EventArgs e = new System.EventArgs();
-				parent.RaiseOnOnDblClick(parent, e);
+				parent.RaiseOnOnDblClick(parent, new EventArgs());
 			}
 	
 			public virtual void OnDestroy()
 			{
-				System.EventArgs e = new System.EventArgs();
-				parent.RaiseOnOnDestroy(parent, e);
+				parent.RaiseOnOnDestroy(parent, new EventArgs());
 			}
 	
 			public virtual void OnDeactivate()
 			{
-				System.EventArgs e = new System.EventArgs();
-				parent.RaiseOnOnDeactivate(parent, e);
+				parent.RaiseOnOnDeactivate(parent, new EventArgs());
 			}
 	
 			public virtual void OnKeyPress(ref short key)
@@ -70,8 +61,7 @@ namespace Axcidv5callerid
 	
 			public virtual void OnPaint()
 			{
-				System.EventArgs e = new System.EventArgs();
-				parent.RaiseOnOnPaint(parent, e);
+				parent.RaiseOnOnPaint(parent, new EventArgs());
 			}
 	
 			public virtual void OnCallerID(string deviceID, string line, string phoneNumber, string dateTime, string otherText)
